@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Sound is played from the AudioSource on player, not the one required here, so player must carry
+/// an AudioSource, MeshRenderer and Light.
+/// </summary>
+[RequireComponent(typeof(AudioSource))]
+public class ClingPad : MonoBehaviour
+{
+
+    public AudioSource Cling;
+    public GameObject player;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Caches player's AudioSource once; assigning Cling in the Inspector has no effect because
+        // Start overwrites it.
+        Cling = player.GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        // Q gives the same press effects as a touch: blue colour, light on, one shot of the sound.
+        if (Input.GetKeyDown(KeyCode.Q))
+        {
+            player.GetComponent<MeshRenderer>().material.color = Color.blue;
+            player.GetComponent<Light>().enabled = true;
+            Cling.Play();
+        }
+
+        // Releasing Q returns the pad to gray and turns off the light, but the sound is left to
+        // finish.
+        if (Input.GetKeyUp(KeyCode.Q))
+        {
+            player.GetComponent<MeshRenderer>().material.color = Color.gray;
+            player.GetComponent<Light>().enabled = false;
+        }
+
+    }
+
+    void OnTouchDown()
+    {
+        player.GetComponent<MeshRenderer>().material.color = Color.blue;
+        player.GetComponent<Light>().enabled = true;
+        Cling.Play();
+    }
+
+    void OnTouchUp()
+    {
+        player.GetComponent<MeshRenderer>().material.color = Color.gray;
+        player.GetComponent<Light>().enabled = false;
+    }
+
+    /// <summary>
+    /// Only the colour is held while the touch stays; the light is left as OnTouchDown set it.
+    /// </summary>
+    void OnTouchStay()
+    {
+        player.GetComponent<MeshRenderer>().material.color = Color.blue;
+    }
+
+    /// <summary>
+    /// Leaving the pad resets it the same way as lifting the touch.
+    /// </summary>
+    void OnTouchExit()
+    {
+        player.GetComponent<MeshRenderer>().material.color = Color.gray;
+        player.GetComponent<Light>().enabled = false;
+    }
+}
