@@ -51,6 +51,15 @@ public static class Program
             case "up" when Enum.TryParse(argument, true, out KeyCode key):
                 Host.Release(key);
                 break;
+            case "touch" when Point(argument, out float x, out float y):
+                Host.TouchDown(x, y);
+                break;
+            case "move" when Point(argument, out float x, out float y):
+                Host.TouchMove(x, y);
+                break;
+            case "lift":
+                Host.Lift();
+                break;
             case "click":
                 Click(argument);
                 break;
@@ -59,10 +68,18 @@ public static class Program
                     Frame();
                 return;
             default:
-                Console.WriteLine("commands: down KEY, up KEY, click NAME, wait SECONDS");
+                Console.WriteLine("commands: down KEY, up KEY, touch X Y, move X Y, lift, click NAME, wait SECONDS");
                 return;
         }
         Frame();
+    }
+
+    static bool Point(string text, out float x, out float y)
+    {
+        string[] numbers = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        x = y = 0;
+        return numbers.Length == 2 && float.TryParse(numbers[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
+            && float.TryParse(numbers[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
     }
 
     /// <summary>A UI button answers a click only while it and its canvas are enabled.</summary>

@@ -35,6 +35,7 @@ public static class Scenes
     {
         GameObject eye = Make("Main Camera", 0, 0, -10);
         Camera cam = eye.AddComponent<Camera>();
+        eye.AddComponent<TouchInput>();
 
         GameObject kick = Pad("Kick", 3), snare = Pad("Snare", 7), hat = Pad("Hat", 11),
             cling = Pad("Cling", 15), clap = Pad("Clap", 19), vush = Pad("Vush", 23);
@@ -170,8 +171,8 @@ public static class Scenes
 
     static GameObject Key(string key, float x, bool white)
     {
-        GameObject made = white ? Solid("Key " + key, x, 8, 2, 8, Color.white)
-            : Solid("Key " + key, x, 10, 1, 4, Color.black, -1);
+        GameObject made = white ? Solid("Key " + key, x, 9, 2, 10, Color.white)
+            : Solid("Key " + key, x, 12, 1, 4, Color.black, -1);
         Sound(made);
         return made;
     }

@@ -25,5 +25,12 @@ static class Scene
 
     public static bool Sounding(string name) => Find(name).GetComponent<AudioSource>().isPlaying;
 
+    /// <summary>The screen point at the object's centre, as the touch commands take it.</summary>
+    public static string Over(string name)
+    {
+        Vector3 at = Find(name).transform.position, eye = Find("Main Camera").transform.position;
+        return $"{at.x - eye.x} {at.y - eye.y}";
+    }
+
     public static float Height(string name) => Find(name).transform.position.y;
 }
