@@ -31,9 +31,13 @@ public class TouchTests
         Program.Run("wait 0.2");
         Assert.Equal(Color.red, Colour("Snare"));
         Assert.True(Lit("Snare"));
-        Program.Run("move 1 1");
+        // Sliding onto the next pad lets the first go and holds the colour of the one now under it.
+        Program.Run("move " + Over("Hat"));
         Assert.Equal(Color.gray, Colour("Snare"));
         Assert.False(Lit("Snare"));
+        Assert.Equal(Color.cyan, Colour("Hat"));
+        Program.Run("move 1 1");
+        Assert.Equal(Color.gray, Colour("Hat"));
     }
 
     [Theory]
