@@ -97,9 +97,10 @@ public static class Program
         Host.Frame(1f / FramesPerSecond);
         foreach (GameObject gone in seen.Keys.Where(o => !Host.scene.Contains(o)))
             Console.WriteLine($"  {gone.name}: removed");
-        foreach (GameObject o in Host.scene.Where(o => !seen.TryGetValue(o, out string before) || before != Describe(o)))
-            Console.WriteLine($"  {o.name}: {Describe(o)}");
-        seen = Host.scene.ToDictionary(o => o, Describe);
+        Dictionary<GameObject, string> now = Host.scene.ToDictionary(o => o, Describe);
+        foreach (var (o, state) in now.Where(o => !seen.TryGetValue(o.Key, out string before) || before != o.Value))
+            Console.WriteLine($"  {o.name}: {state}");
+        seen = now;
         if (Host.quit)
             Console.WriteLine("quit");
         if (levelAsked is int level)

@@ -35,7 +35,7 @@ namespace UnityEngine
 
         public static void TouchMove(float x, float y)
         {
-            if (finger != null) finger = new Touch { position = new Vector2(x, y), phase = TouchPhase.Moved };
+            if (finger is Touch touch) finger = touch with { position = new Vector2(x, y), phase = TouchPhase.Moved };
         }
 
         public static void Lift()
@@ -61,7 +61,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame(float seconds)
         {
-            clock += (long)Math.Round(seconds * 1000);
+            clock += Milliseconds(seconds);
             Input.pressed.UnionWith(pressing);
             Input.released.UnionWith(releasing);
             pressing.Clear();
@@ -114,7 +114,7 @@ namespace UnityEngine
                 return;
             }
             float seconds = routine.Current is WaitForSeconds wait ? wait.seconds : 0;
-            waiting.Add((owner, routine, clock + (long)Math.Round(seconds * 1000)));
+            waiting.Add((owner, routine, clock + Milliseconds(seconds)));
         }
 
         /// <summary>
@@ -134,6 +134,8 @@ namespace UnityEngine
                 LogException(e.InnerException);
             }
         }
+
+        static long Milliseconds(float seconds) => (long)Math.Round(seconds * 1000);
 
         static void LogException(Exception e)
         {
