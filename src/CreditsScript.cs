@@ -12,7 +12,7 @@ public class CreditsScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        StartCoroutine(Nimnim());
+        StartCoroutine(PlayCredits());
 		
 	}
 	
@@ -25,7 +25,7 @@ public class CreditsScript : MonoBehaviour {
     /// Starts the four word animations one second apart. Scene 1 loads a second after the last,
     /// about five seconds in.
     /// </summary>
-    public IEnumerator Nimnim() {
+    public IEnumerator PlayCredits() {
         yield return new WaitForSeconds(1);
         game.GetComponent<Animation>().Play();
         yield return new WaitForSeconds(1);

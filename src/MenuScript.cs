@@ -78,13 +78,13 @@ public class MenuScript : MonoBehaviour {
     }
 
     public void StartLevel() {
-        StartCoroutine(Playo());
+        StartCoroutine(PlayTransition());
     }
 
     /// <summary>
     /// The transition image stays hidden until a level load begins.
     /// </summary>
-    public IEnumerator Playo() {
+    public IEnumerator PlayTransition() {
         transition.enabled = true;
         transition.GetComponent<Animation>().Play();
 
