@@ -23,13 +23,13 @@ public class HKeyPlayerSound : MonoBehaviour {
             player.GetComponent<MeshRenderer> ().material.color = Color.gray;
             // Down and up moves use the same MoveDistance. A press without its release would leave
             // the key sunk by that amount.
-            player.transform.Translate((UnityEngine.Vector3.down) * MoveDistance);
+            player.transform.Translate(Vector3.down * MoveDistance);
             Kick.Play();
         }
 
         if(Input.GetKeyUp(KeyCode.H)) {
             player.GetComponent<MeshRenderer> ().material.color = Color.black;
-            player.transform.Translate((UnityEngine.Vector3.up) * MoveDistance);
+            player.transform.Translate(Vector3.up * MoveDistance);
             Kick.Stop();
         }
 

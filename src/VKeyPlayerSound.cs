@@ -24,13 +24,13 @@ public class VKeyPlayerSound : MonoBehaviour {
             player.GetComponent<MeshRenderer> ().material.color = Color.gray;
             // Release raises the key by the same MoveDistance, so a matched press and release
             // brings it back to rest height.
-            player.transform.Translate((UnityEngine.Vector3.down) * MoveDistance);
+            player.transform.Translate(Vector3.down * MoveDistance);
             Kick.Play();
         }
 
         if(Input.GetKeyUp(KeyCode.V)) {
             player.GetComponent<MeshRenderer> ().material.color = Color.white;
-            player.transform.Translate((UnityEngine.Vector3.up) * MoveDistance);
+            player.transform.Translate(Vector3.up * MoveDistance);
             Kick.Stop();
         }
 
